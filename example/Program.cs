@@ -40,7 +40,7 @@ public class Program
         Child("Main Camera", Child("Pivot", cam)).AddComponent<Camera>();
         cam.AddComponent<AutoCam>();
         new GameObject("Enemy Spawner").AddComponent<EnemySpawner>().enemy = new GameObject("Enemy");
-        new GameObject("TutorialFight").SetActive(false);
+        Child("TutorialFight", ui).SetActive(false);
         return new GameObject("Fight Trigger").AddComponent<FightTrigger>();
     }
 

@@ -22,7 +22,7 @@ public class FightTrigger : MonoBehaviour
         levelController = GameObject.Find("GameManager").GetComponent<LevelController>();
         gameManager = GameObject.Find("GameSettings").GetComponent<GameManager>();
 
-        tutorialPanel = GameObject.Find("TutorialFight");
+        tutorialPanel = uiAnimationController.transform.Find("TutorialFight").gameObject;
 
         // With the "tutorial" pref still unset or zero, the fight uses 8 enemies whatever the
         // inspector value is.

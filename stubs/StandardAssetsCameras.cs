@@ -1,4 +1,4 @@
-// Stand-ins for two classes of the Standard Assets camera rig: only `enabled` is called on them.
+// Stand-ins for two classes of the Standard Assets camera rig.
 using UnityEngine;
 
 public abstract class AbstractTargetFollower : MonoBehaviour

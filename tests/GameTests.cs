@@ -37,7 +37,7 @@ public class GameTests
         Assert.Equal("(-1.75, -1.50, 2725.00) (10.00, 90.00, 0.00)", $"{cam.position} {cam.eulerAngles}");
         Assert.Equal($"{enemies} {enemies - 1} (0.00, 0.00, 2725.00)", $"{spawner.aliveEnemyNr} {spawner.enemyNr} {spawner.transform.position}");
         Assert.Equal("(0.00, 0.00, 0.00)", Assert.Single(Engine.objects, o => o.name == "Enemy(Clone)").transform.position.ToString());
-        Assert.Equal(tutorialShown, GameObject.Find("TutorialFight").activeSelf);
+        Assert.Equal(tutorialShown, GameObject.Find("TutorialFight") != null);
         Assert.Equal("PanelStageEnter 4", $"{GameObject.Find("UIController").GetComponent<Animator>().lastTrigger} {level.stageText.text}");
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's scene management: only what the project calls. Nothing loads scenes here.
+// Stand-in for the Unity engine's scene management: only what the project calls.
 namespace UnityEngine.SceneManagement;
 
 public struct Scene { }

@@ -36,7 +36,7 @@ public class GameObject : Object
         transform = AddComponent<Transform>();
     }
 
-    public static GameObject Find(string name) => Engine.objects.Find(o => o.name == name);
+    public static GameObject Find(string name) => Engine.objects.Find(o => o.name == name && o.activeSelf);
 
     public void SetActive(bool value) => activeSelf = value;
 
@@ -88,6 +88,8 @@ public class Transform : Component
     internal IEnumerable<Transform> children => Engine.objects.Select(o => o.transform).Where(t => t.parent == this);
 
     public Transform GetChild(int index) => children.ElementAt(index);
+
+    public Transform Find(string name) => children.First(c => c.gameObject.name == name);
 
     public Vector3 forward
     {
