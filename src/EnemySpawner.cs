@@ -9,6 +9,6 @@ public class EnemySpawner : MonoBehaviour
 
     public void SpawnEnemy()
     {
-        Instantiate(enemy, transform.position, new Quaternion(0, 0, 0, 1));
+        Instantiate(enemy, transform.position, Quaternion.identity);
     }
 }

@@ -31,7 +31,7 @@ public class LevelController : MonoBehaviour
         // comes on chunk 2, then after 3 more, then after 4.
         if (currentPrefab == prefabsPerLevel)
         {
-            Instantiate(fightPrefabs[Random.Range(0, fightPrefabs.Length)], pos + new Vector3(0f, 0f, 450f), new Quaternion(0, 0, 0, 1));
+            Instantiate(fightPrefabs[Random.Range(0, fightPrefabs.Length)], pos + new Vector3(0f, 0f, 450f), Quaternion.identity);
 
             currentPrefab = 0;
             prefabsPerLevel += 1;
@@ -39,7 +39,7 @@ public class LevelController : MonoBehaviour
 
         else
         {
-            Instantiate(levelPrefabs[Random.Range(0, levelPrefabs.Length)], pos + new Vector3(0, 0, 450), new Quaternion(0, 0, 0, 1));
+            Instantiate(levelPrefabs[Random.Range(0, levelPrefabs.Length)], pos + new Vector3(0, 0, 450), Quaternion.identity);
         }
 
     }

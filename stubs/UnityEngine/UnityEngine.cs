@@ -181,7 +181,7 @@ public struct Vector3
 
 public struct Quaternion
 {
-    public Quaternion(float x, float y, float z, float w) { }
+    public static Quaternion identity;
 }
 
 public static class Engine
