@@ -63,8 +63,8 @@ public class FightTrigger : MonoBehaviour
 
 
         player.transform.GetChild(2).gameObject.GetComponent<Animator>().SetTrigger("EnterFightingTrigger");
-        iTween.RotateTo(player, new Vector3(0f, 0f, 0f), 1.5f);
-        iTween.RotateTo(cam, new Vector3(0f, 0f, 0f), 1.5f);
+        iTween.RotateTo(player, Vector3.zero, 1.5f);
+        iTween.RotateTo(cam, Vector3.zero, 1.5f);
 
 
         // Lands the player at a fixed height 25 units ahead. x is forced to 0 to centre the player

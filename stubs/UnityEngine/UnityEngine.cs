@@ -165,6 +165,8 @@ public struct Vector3
 {
     public float x, y, z;
 
+    public static Vector3 zero;
+
     public Vector3(float x, float y, float z = 0) => (this.x, this.y, this.z) = (x, y, z);
 
     public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
