@@ -19,7 +19,6 @@ public class FightTrigger : MonoBehaviour
     {
         uiAnimationController = GameObject.Find("UIController").GetComponent<UIAnimationController>();
         levelController = GameObject.Find("GameManager").GetComponent<LevelController>();
-        levelController = GameObject.Find("GameManager").GetComponent<LevelController>();
         gameManager = GameObject.Find("GameSettings").GetComponent<GameManager>();
 
         tutorialPanel = uiAnimationController.transform.Find("TutorialFight").gameObject;
@@ -62,7 +61,7 @@ public class FightTrigger : MonoBehaviour
         Invoke("ResetCamera", 1.5f);
 
 
-        player.transform.GetChild(2).gameObject.GetComponent<Animator>().SetTrigger("EnterFightingTrigger");
+        player.transform.GetChild(2).GetComponent<Animator>().SetTrigger("EnterFightingTrigger");
         iTween.RotateTo(player, Vector3.zero, 1.5f);
         iTween.RotateTo(cam, Vector3.zero, 1.5f);
 
