@@ -39,7 +39,7 @@ public class iTween : MonoBehaviour
     void Update()
     {
         float t = Mathf.Clamp((Time.time - start) / time, 0, 1);
-        Vector3 value = t < 1 ? from + (to - from) * (easeType == EaseType.easeOutSine ? Mathf.Sin(t * 1.5707964f) : t) : to;
+        Vector3 value = t < 1 ? from + (to - from) * (easeType == EaseType.easeOutSine ? Mathf.Sin(t * Mathf.PI / 2) : t) : to;
         if (rotate)
         {
             transform.eulerAngles = value;

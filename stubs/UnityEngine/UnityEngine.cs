@@ -149,6 +149,8 @@ public static class Random
 
 public static class Mathf
 {
+    public const float PI = (float)Math.PI;
+
     public static float Sin(float f) => (float)Math.Sin(f);
 
     public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
